@@ -22,7 +22,7 @@ namespace LaunchExe
                         int i;
                         for (i = 1; i < args.Length - 1; i++)
                         {
-                            arg += args[i] + " ";
+                            arg += " " + args[i];
                         }
                         message = args[i];
                     }
