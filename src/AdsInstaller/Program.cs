@@ -28,6 +28,7 @@ namespace LaunchExe
                     }
                 }
                 File.WriteAllText(@"c:\temp.txt", string.Format("{0} {1} {2} {3}", exe, "<arguments hidden>", args.Length, message));
+                Environment.ExitCode = 2;
                 if (File.Exists(exe))
                 {
                     var path = Path.GetDirectoryName(exe);
@@ -41,6 +42,7 @@ namespace LaunchExe
                     proc.StartInfo = info;
                     proc.Start();
                     proc.WaitForExit();
+                    Environment.ExitCode = proc.ExitCode;
                 }
             }
             catch (Exception ex)
